@@ -5,7 +5,7 @@ public class Cactus : MonoBehaviour {
 		/// <summary>
 		/// Deals a flat 10 damage on contact with anything tagged "Player".
 		/// </summary>
-		void OnCollider2DEnter(Collision2D other) {
+		void OnCollisionEnter2D(Collision2D other) {
 				if("Player".Equals(other.collider.tag)) {
 						PlayerController.instance.ApplyDamage(10);
 				}

@@ -46,8 +46,8 @@ public class WorldConfig : MonoBehaviour {
 				if((SoomlaLevelUp.GetLevel(GameConfig.GetLevelID(state,i) ) as World).Missions[j].IsCompleted())
 				{
 					levels[i].SetStars(j+1);
-					// This counter is only ever increased here, so it grows each time the map
-					// screen starts.
+					// MapsController resets this counter on each map load, so each completed
+					// mission counts once.
 					DataController.instance.missionsCompleted++;
 				}
 			}
