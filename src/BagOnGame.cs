@@ -48,7 +48,8 @@ public class BagOnGame : MonoBehaviour
         // the front of bombs, so entries past gunSlots may be stale copies.
         for (int i = 0; i < 4; i++)
         {
-            weapons[i] = PlayerPrefs.GetString("weapon_slect" + i);
+            // Slot 0 holds gun0 until the shop saves another choice, as the shop shows it.
+            weapons[i] = PlayerPrefs.GetString("weapon_slect" + i, i == 0 ? "gun0" : "");
             // Empty strings and the literal "null" both mark a slot the shop cleared.
             if (!string.IsNullOrEmpty(weapons[i]) && !"null".Equals(weapons[i]))
             {

@@ -255,7 +255,7 @@ public class BagOnShop : MonoBehaviour
         }
         else
         {
-            SetClipsBalance(itemId, balance);
+            SetClipsBalance(itemId, itemId.StartsWith("gun") ? clipBalance : balance);
         }
     }
 
