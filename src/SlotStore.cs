@@ -28,12 +28,13 @@ public class SlotStore : MonoBehaviour {
     {
         yield return new WaitForEndOfFrame();
         // Balance 1 means the first step is owned; upgrade level 1 means fully upgraded.
-        if (StoreInfo.GetItemByItemId("player_bag").GetBalance()==1)
+        if (StoreInfo.GetItemByItemId("player_bag").GetBalance()==1 && StoreInventory.GetGoodUpgradeLevel("player_bag") == 0)
         {
             star[0].sprite = full;
             coins.text = GetCoins(1) + " COINS";
         }else if (StoreInventory.GetGoodUpgradeLevel("player_bag") == 1)
         {
+            star[0].sprite = full;
             star[1].sprite = full;
             upgrade.enabled = false;
             upgrade.GetComponent<Image>().color = Color.gray;
