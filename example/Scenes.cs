@@ -135,7 +135,9 @@ public static class Scenes
 	static void Bomb(string id, float damage, float radius, GameObject effect, GameObject burst)
 	{
 		GameObject go = Prefab(id);
-		go.AddComponent<CircleCollider2D>().enabled = false;
+		CircleCollider2D blast = go.AddComponent<CircleCollider2D>();
+		blast.isTrigger = true;
+		blast.enabled = false;
 		BombController bomb = go.AddComponent<BombController>();
 		bomb.damage = damage;
 		bomb.radius = radius;
