@@ -30,8 +30,9 @@ public static class Host
 	{
 		string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0 || words[0].StartsWith("#")) return;
-		if (words[0] == "wait") {
-			Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+		float seconds;
+		if (words[0] == "wait" && words.Length > 1 && Number(words[1], out seconds)) {
+			Engine.Run(seconds);
 			return;
 		}
 		if (words[0] == "texts") {
@@ -50,11 +51,16 @@ public static class Host
 	static object Arg(string word)
 	{
 		int i;
-		float f;
+		float f, x, y;
 		string[] xy = word.Split(',');
 		if (int.TryParse(word, out i)) return i;
-		if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) return f;
-		if (xy.Length == 2) return new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+		if (Number(word, out f)) return f;
+		if (xy.Length == 2 && Number(xy[0], out x) && Number(xy[1], out y)) return new Vector2(x, y);
 		return word;
+	}
+
+	static bool Number(string word, out float f)
+	{
+		return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out f);
 	}
 }

@@ -419,7 +419,7 @@ public static class Scenes
 		rewards.maxX = end;
 		rewards.minY = -3;
 		rewards.maxY = 0;
-		for (float x = 60; x < end; x += 40) Add<Obstacles>("Obstacle" + x, null, x, -2);
+		for (float x = 40; x < end; x += 40) Add<Obstacles>("Obstacle" + x, null, x, -2);
 		Add<Cactus>("Cactus", null, 5, -3).gameObject.AddComponent<BoxCollider2D>();
 		barrelfore rolling = Add<barrelfore>("RollingBarrel", null, 30, -3);
 		rolling.z = -30;
