@@ -90,11 +90,10 @@ public class EnemyAI : MonoBehaviour {
 				// distanceAttack) fails once the agent has arrived.
 				_agentArrive.StopRadius = distanceAttack - 1f;
 
-				// ChangeState runs before currentHealth is set, so it sees 0 and starts in Hide;
-				// Hide falls back to the enemy's own position when no cover is within 10 units.
-				ChangeState ();
-
 				currentHealth = maxHealth;
+
+				// At full health ChangeState starts in Attack.
+				ChangeState ();
 
 				// Keeps the absolute x scale; facing is later made by flipping its sign.
 				scale = transform.localScale.x;

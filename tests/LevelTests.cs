@@ -87,6 +87,7 @@ public class LevelTests : Play
 			health = Player.PercentHealth();
 		}
 		Assert.True(Enemy(0).transform.position.x < 9);
+		Assert.True(Enemy(8).transform.position.x < 30);
 		Assert.InRange(Enemy(0).transform.position.y - Player.transform.position.y, -0.4f, 0.4f);
 		Assert.True(health < 100);
 		Assert.True(shotShown);
