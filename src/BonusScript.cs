@@ -40,13 +40,13 @@ public class BonusScript : MonoBehaviour {
 						}
 				}
 				
-				// These two lookups pass "newMexico_world" and "colorado_world" as the state,
-				// giving ids such as "newMexico_world_level0".
+				// The worlds are "newMexico_world" and "colorado_world"; their levels are ids such
+				// as "newMexico_level0".
 				if(SoomlaLevelUp.GetWorld("newMexico_world").Gate.IsOpen())
 				{
 						for(int j=0;j<GameConfig.NUMBER_LEVEL_IN_WORLD;j++)
 						{
-								Mission[] missions = ((World)SoomlaLevelUp.GetLevel(GameConfig.GetLevelID("newMexico_world",j))).Missions.ToArray();
+								Mission[] missions = ((World)SoomlaLevelUp.GetLevel(GameConfig.GetLevelID("newMexico",j))).Missions.ToArray();
 								
 								for(int k = 0;k<3;k++)
 								{
@@ -61,7 +61,7 @@ public class BonusScript : MonoBehaviour {
 				{
 						for(int j=0;j<GameConfig.NUMBER_LEVEL_IN_WORLD;j++)
 						{
-								Mission[] missions = ((World)SoomlaLevelUp.GetLevel(GameConfig.GetLevelID("colorado_world",j))).Missions.ToArray();
+								Mission[] missions = ((World)SoomlaLevelUp.GetLevel(GameConfig.GetLevelID("colorado",j))).Missions.ToArray();
 								
 								for(int k = 0;k<3;k++)
 								{
@@ -78,14 +78,13 @@ public class BonusScript : MonoBehaviour {
 		}
 
 		/// <summary>
-		/// Fewer than 5 missions gives nothing. The flag is set to 1 only when it is already above
-		/// 0, so this call never changes its value.
+		/// Fewer than 5 missions gives nothing; 5 to 9 set the flag to 1 once.
 		/// </summary>
 		public void BonusMission(int missionCompleted)
 		{
 				if(missionCompleted<5)
 						return;
-				if(missionCompleted<10 && PlayerPrefs.GetInt("bonus_5_mission_completed", 0)>0)
+				if(missionCompleted<10 && PlayerPrefs.GetInt("bonus_5_mission_completed", 0)==0)
 				{
 						PlayerPrefs.SetInt("bonus_5_mission_completed",1);
 				}
