@@ -109,13 +109,13 @@ public class BagOnShop : MonoBehaviour
     }
 
     /// <summary>
-    /// Looks at every open slot except the selected one, because that one is about to be replaced.
+    /// Looks at every open slot except selectIndex, because that one is about to be replaced.
     /// </summary>
-    public bool CheckOnceGun()
+    public bool CheckOnceGun(int selectIndex)
     {
         for (int i = 1; i < _slots; i++)
         {
-            if (weapons[(_selectIndex + i) % _slots].StartsWith("gun"))
+            if (weapons[(selectIndex + i) % _slots].StartsWith("gun"))
             {
                 return true;
             }
@@ -132,20 +132,20 @@ public class BagOnShop : MonoBehaviour
     {
         // Items the player doesn't own are ignored.
         if (balance == 0) return;
-        if (weaponID.StartsWith("bomb") && !CheckOnceGun())
+        if (selectIndex == -1) selectIndex = _selectIndex;
+        if (weaponID.StartsWith("bomb") && !CheckOnceGun(selectIndex))
         {
             Popup.instance.ShowPopup("You must have at least one gun in bag!", "warning", "close");
             SelectNextSlot();
             return;
         }
-        if (selectIndex == -1) selectIndex = _selectIndex;
 
         for (int i = 0; i < _slots; i++)
         {
             if (weaponID.Equals(weapons[i]))
             {
                 weaponsTick[i] = null;
-                this.weapons[i] = string.Empty;
+                this.weapons[i] = "null";
                 this.weaponSlot[i].color = Color.clear;
                 numBullet[i].text = string.Empty;
                 PlayerPrefs.SetString("weapon_slect" + i, "null");
