@@ -12,13 +12,12 @@ public class BulletFall : MonoBehaviour {
 
 
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 	    volumeSound=PlayerPrefs.GetFloat("Sound",1);
 	}
 
 	/// <summary>
-	/// OnEnable can run before Start on first enable, when volumeSound is still 0, so that first
-	/// shell plays silently.
+	/// Awake has read the volume before the first enable.
 	/// </summary>
 	void OnEnable(){
 		ani.Play("bullet");

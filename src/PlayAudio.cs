@@ -7,12 +7,12 @@ public class PlayAudio : MonoBehaviour {
 	private float volumeSound;
 
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 		volumeSound=PlayerPrefs.GetFloat("Sound",1);
 	}
 
 	/// <summary>
-	/// As in BulletFall, the first enable may come before Start and play at volume 0.
+	/// As in BulletFall, Awake has read the volume before the first enable.
 	/// </summary>
 	void OnEnable(){
 		AudioSource.PlayClipAtPoint(Load, Camera.main.transform.position, volumeSound);
