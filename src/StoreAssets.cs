@@ -60,9 +60,8 @@ public class StoreAssets : IStoreAssets {
 	public const string NO_ADS_LIFETIME_PRODUCT_ID = "cowboy_no_ads";
 
 	/// <summary>
-	/// The goods below use literal prices, not these constants. A price change has to be made in
-	/// both places to stay in step. For example, GUN1_PRIZE is 3000 and GUN1_GOOD also charges 3000
-	/// coins.
+	/// Coin prices of each gun and its upgrades, charged by the goods below. For example, GUN1_GOOD
+	/// charges GUN1_PRIZE, 3000 coins.
 	/// </summary>
 	public const int GUN0_PRIZE = 0;
 	public const int GUN0_UP1_PRIZE = 1000;
@@ -423,12 +422,12 @@ public class StoreAssets : IStoreAssets {
 		"Pocket Pistol",     										// name
 		"The gun could fire more bullets and numbers",     											// description
 		"gun0",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 0) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN0_PRIZE) 	    // the way this virtual good is purchased
 		);
 	
 	/// <summary>
 	/// The three levels of each gun are linked by item id. The first level has a null previous and
-	/// the last level has a null next. Each level's price mirrors the matching GUNn_UPk_PRIZE
+	/// the last level has a null next. Each level is charged its GUNn_UPk_PRIZE
 	/// constant.
 	/// </summary>
 	public static VirtualGood GUN0_UP1 = new UpgradeVG(
@@ -438,7 +437,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun0 Upgrade Level 1",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun0_up1",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 1000) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN0_UP1_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN0_UP2 = new UpgradeVG(
@@ -448,7 +447,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun0 Upgrade Level 2",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun0_up2",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 1500) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN0_UP2_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN0_UP3 = new UpgradeVG(
@@ -458,7 +457,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun0 Upgrade Level 3",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun0_up3",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 2000) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN0_UP3_PRIZE) 	    // the way this virtual good is purchased
 		);
 	
 	/// <summary>
@@ -524,7 +523,7 @@ public class StoreAssets : IStoreAssets {
 		"Cavalry Revolver",     										// name
 		"The gun could fire more bullets and numbers",     											// description
 		"gun1",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 3000) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN1_PRIZE) 	    // the way this virtual good is purchased
 		);
 	
 	public static VirtualGood GUN1_UP1 = new UpgradeVG(
@@ -534,7 +533,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 1",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun1_up1",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 1700) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN1_UP1_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN1_UP2 = new UpgradeVG(
@@ -544,7 +543,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 2",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun1_up2",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 2300) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN1_UP2_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN1_UP3 = new UpgradeVG(
@@ -554,7 +553,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 3",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun1_up3",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 3500) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN1_UP3_PRIZE) 	    // the way this virtual good is purchased
 		);
 	
 	public static VirtualGood GUN1_BULLET = new SingleUseVG(
@@ -615,7 +614,7 @@ public class StoreAssets : IStoreAssets {
 		"Cavalry Revolver Gold",
 		"The gun could fire more bullets and numbers", 
 		"gun2",												
-		new PurchaseWithVirtualItem("currency_coin", 5000) 	 
+		new PurchaseWithVirtualItem("currency_coin", GUN2_PRIZE) 	 
 		);
 	
 	public static VirtualGood GUN2_UP1 = new UpgradeVG(
@@ -625,7 +624,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 1",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun2_up1",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 2000) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN2_UP1_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN2_UP2 = new UpgradeVG(
@@ -635,7 +634,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 2",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun2_up2",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 3300) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN2_UP2_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN2_UP3 = new UpgradeVG(
@@ -645,7 +644,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 3",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun2_up3",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 5000) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN2_UP3_PRIZE) 	    // the way this virtual good is purchased
 		);
 	
 	public static VirtualGood GUN2_BULLET = new SingleUseVG(			    
@@ -703,7 +702,7 @@ public class StoreAssets : IStoreAssets {
 		"Double Barrel Derringer",    
 		"The gun could fire more bullets and numbers", 
 		"gun3",												
-		new PurchaseWithVirtualItem("currency_coin", 1000) 	 
+		new PurchaseWithVirtualItem("currency_coin", GUN3_PRIZE) 	 
 		);
 	
 	public static VirtualGood GUN3_UP1 = new UpgradeVG(
@@ -713,7 +712,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 1",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun3_up1",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 1200) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN3_UP1_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN3_UP2 = new UpgradeVG(
@@ -723,7 +722,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 2",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun3_up2",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 1400) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN3_UP2_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN3_UP3 = new UpgradeVG(
@@ -733,7 +732,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 3",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun3_up3",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 1800) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN3_UP3_PRIZE) 	    // the way this virtual good is purchased
 		);
 	
 	public static VirtualGood GUN3_BULLET = new SingleUseVG(			    
@@ -791,7 +790,7 @@ public class StoreAssets : IStoreAssets {
 		"Volcanic Repeater",    
 		"The gun could fire more bullets and numbers", 
 		"gun4",												
-		new PurchaseWithVirtualItem("currency_coin", 4000) 	 
+		new PurchaseWithVirtualItem("currency_coin", GUN4_PRIZE) 	 
 		);
 	
 	public static VirtualGood GUN4_UP1 = new UpgradeVG(
@@ -801,7 +800,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 1",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun4_up1",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 1800) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN4_UP1_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN4_UP2 = new UpgradeVG(
@@ -811,7 +810,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 2",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun4_up2",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 2800) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN4_UP2_PRIZE) 	    // the way this virtual good is purchased
 		);
 		
 	public static VirtualGood GUN4_UP3 = new UpgradeVG(
@@ -821,7 +820,7 @@ public class StoreAssets : IStoreAssets {
 		"Gun1 Upgrade Level 3",    											// name
 		"The gun could fire more bullets and numbers", // description
 		"gun4_up3",													// item id
-		new PurchaseWithVirtualItem("currency_coin", 3500) 	    // the way this virtual good is purchased
+		new PurchaseWithVirtualItem("currency_coin", GUN4_UP3_PRIZE) 	    // the way this virtual good is purchased
 		);
 	
 	public static VirtualGood GUN4_BULLET = new SingleUseVG(			    
