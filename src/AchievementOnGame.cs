@@ -74,7 +74,7 @@ public class AchievementOnGame : MonoBehaviour
 		title.text = rewardText;
 		// Integer division rounds down first: 23 missions gives 23 / 5 = 4, then 4 * 20 * 5 = 400,
 		// the same amount ShareFacebook pays for the 20-mission tier.
-		shareText.text = "+" + DataController.instance.missionsCompleted / 5 * 20 * 5 + " COINS";
+		shareText.text = "+" + DataController.instance.missionsCompleted / 5 * AchievementController.CURRENTCY_REWARD_EACH_MISSION * 5 + " COINS";
 	}
 
 	/// <summary>
@@ -103,12 +103,12 @@ public class AchievementOnGame : MonoBehaviour
 		// Rounds down to a multiple of five, so 23 becomes 20. This gives one reward id per
 		// five-mission tier ("facebook_share_reward20"), paying missions * 20 = 400 coins.
 		int missions = DataController.instance.missionsCompleted / 5 * 5;
-		Reward  shareReward = new VirtualItemReward("facebook_share_reward" + missions, "Share Reward", "currency_coin", missions * 20);
+		Reward  shareReward = new VirtualItemReward("facebook_share_reward" + missions, "Share Reward", "currency_coin", missions * AchievementController.CURRENTCY_REWARD_EACH_MISSION);
 		// CanGive is false when this tier's reward can no longer be given, and 0 coins is then
 		// recorded. Otherwise the expected coins are stored in DataController and the coin label
 		// is hidden.
 		if(shareReward.CanGive()){
-			DataController.instance.shareRewardCoin = missions * 20;
+			DataController.instance.shareRewardCoin = missions * AchievementController.CURRENTCY_REWARD_EACH_MISSION;
 			shareText.gameObject.SetActive(false);
 		}
 		else

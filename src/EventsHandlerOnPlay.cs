@@ -27,12 +27,12 @@ public class EventsHandlerOnPlay {
 						// Rounds down to a multiple of 5, e.g. 13 gives 10 and a 200-coin reward.
 						// The reward id includes the count, so each step of 5 can be paid once.
 						int missionsCompleted = DataController.instance.missionsCompleted/5*5;
-						Reward reward = new VirtualItemReward ("facebook_share_reward" + missionsCompleted, "Share Reward", "currency_coin", missionsCompleted * 20);
+						Reward reward = new VirtualItemReward ("facebook_share_reward" + missionsCompleted, "Share Reward", "currency_coin", missionsCompleted * AchievementController.CURRENTCY_REWARD_EACH_MISSION);
 
 						// CanGive is checked only to fill in the amount shown. Soomla gives the
 						// reward attached to the story when the share succeeds.
 						if (reward.CanGive ()) {
-								DataController.instance.shareRewardCoin = missionsCompleted * 20;
+								DataController.instance.shareRewardCoin = missionsCompleted * AchievementController.CURRENTCY_REWARD_EACH_MISSION;
 						} else {
 								DataController.instance.shareRewardCoin = 0;
 						}
@@ -60,10 +60,10 @@ public class EventsHandlerOnPlay {
 				if (action.Equals(SocialActionType.UPDATE_STORY))
 				{
 						int missionsCompleted = DataController.instance.missionsCompleted/5*5;
-						Reward reward = new VirtualItemReward("facebook_share_reward"+missionsCompleted, "Share Reward", "currency_coin", missionsCompleted*20);
+						Reward reward = new VirtualItemReward("facebook_share_reward"+missionsCompleted, "Share Reward", "currency_coin", missionsCompleted * AchievementController.CURRENTCY_REWARD_EACH_MISSION);
 						if(reward.CanGive())
 						{
-								DataController.instance.shareRewardCoin = missionsCompleted*20;
+								DataController.instance.shareRewardCoin = missionsCompleted * AchievementController.CURRENTCY_REWARD_EACH_MISSION;
 								
 								AchievementOnGame.instance.shareText.enabled = false;
 								
@@ -84,10 +84,10 @@ public class EventsHandlerOnPlay {
 				if (action.Equals(SocialActionType.UPDATE_STORY))
 				{
 						int missionsCompleted = DataController.instance.missionsCompleted/5*5;
-						Reward reward = new VirtualItemReward("facebook_share_reward"+missionsCompleted, "Share Reward", "currency_coin", missionsCompleted*20);
+						Reward reward = new VirtualItemReward("facebook_share_reward"+missionsCompleted, "Share Reward", "currency_coin", missionsCompleted * AchievementController.CURRENTCY_REWARD_EACH_MISSION);
 						if(reward.CanGive())
 						{
-								DataController.instance.shareRewardCoin = missionsCompleted*20;
+								DataController.instance.shareRewardCoin = missionsCompleted * AchievementController.CURRENTCY_REWARD_EACH_MISSION;
 								
 								AchievementOnGame.instance.shareText.enabled = false;
 								

@@ -70,9 +70,9 @@ public class ExampleEventHandler {
 			// reward; once given, CanGive is false for that tier and shareRewardCoin is reset to
 			// 0.
 			VirtualItemReward reward = new VirtualItemReward ("facebook_share_reward" + missions, "Share Reward", "currency_coin", 
-			                                               missions * 20);
+			                                               missions * AchievementController.CURRENTCY_REWARD_EACH_MISSION);
 			if (reward.CanGive ()) {
-				DataController.instance.shareRewardCoin = missions * 20;
+				DataController.instance.shareRewardCoin = missions * AchievementController.CURRENTCY_REWARD_EACH_MISSION;
 				reward.Give ();
 				Popup.instance.ShowPopup ("you've got " + DataController.instance.shareRewardCoin + " coins in your account", string.Empty, "CLOSE");
 			} else {
@@ -86,9 +86,9 @@ public class ExampleEventHandler {
 		{
 			int missions = (DataController.instance.missionsCompleted / 5) * 5;
 			VirtualItemReward reward = new VirtualItemReward ("facebook_share_reward" + missions, "Share Reward", "currency_coin", 
-			                                               missions * 20);
+			                                               missions * AchievementController.CURRENTCY_REWARD_EACH_MISSION);
 			if (reward.CanGive ()) {
-				DataController.instance.shareRewardCoin = missions * 20;
+				DataController.instance.shareRewardCoin = missions * AchievementController.CURRENTCY_REWARD_EACH_MISSION;
 				reward.Give ();
 				Popup.instance.ShowPopup ("you've got " + DataController.instance.shareRewardCoin + " coins in your account", string.Empty, "CLOSE");
 			} else {
@@ -112,12 +112,12 @@ public class ExampleEventHandler {
 			// a multiple of 5, at 20 coins per mission.
 			int missions = (DataController.instance.missionsCompleted / 5) * 5;
 			VirtualItemReward reward = new VirtualItemReward ("facebook_share_reward" + missions, "Share Reward", "currency_coin", 
-			                                               missions * 20);
+			                                               missions * AchievementController.CURRENTCY_REWARD_EACH_MISSION);
 
 			// Records the amount before posting, so the finished handler can announce it; reward
 			// is handed to UpdateStory rather than given here.
 			if (reward.CanGive ()) {
-				DataController.instance.shareRewardCoin = missions * 20;
+				DataController.instance.shareRewardCoin = missions * AchievementController.CURRENTCY_REWARD_EACH_MISSION;
 			} else {
 				DataController.instance.shareRewardCoin = 0;
 			}
