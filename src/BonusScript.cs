@@ -29,7 +29,7 @@ public class BonusScript : MonoBehaviour {
 				
 				for(int j=0;j<GameConfig.NUMBER_LEVEL_IN_WORLD;j++)
 				{
-						Mission[] missions = ((World)SoomlaLevelUp.GetLevel(GameConfig.GetLevelID(state,j))).Missions.ToArray();
+						Mission[] missions = SoomlaLevelUp.GetLevel(GameConfig.GetLevelID(state,j)).Missions.ToArray();
 						
 						for(int k = 0;k<3;k++)
 						{
@@ -46,7 +46,7 @@ public class BonusScript : MonoBehaviour {
 				{
 						for(int j=0;j<GameConfig.NUMBER_LEVEL_IN_WORLD;j++)
 						{
-								Mission[] missions = ((World)SoomlaLevelUp.GetLevel(GameConfig.GetLevelID("newMexico",j))).Missions.ToArray();
+								Mission[] missions = SoomlaLevelUp.GetLevel(GameConfig.GetLevelID("newMexico",j)).Missions.ToArray();
 								
 								for(int k = 0;k<3;k++)
 								{
@@ -61,7 +61,7 @@ public class BonusScript : MonoBehaviour {
 				{
 						for(int j=0;j<GameConfig.NUMBER_LEVEL_IN_WORLD;j++)
 						{
-								Mission[] missions = ((World)SoomlaLevelUp.GetLevel(GameConfig.GetLevelID("colorado",j))).Missions.ToArray();
+								Mission[] missions = SoomlaLevelUp.GetLevel(GameConfig.GetLevelID("colorado",j)).Missions.ToArray();
 								
 								for(int k = 0;k<3;k++)
 								{

@@ -43,7 +43,7 @@ public class WorldConfig : MonoBehaviour {
 			{
 				// Each completed mission adds one star step, so three completed missions give
 				// SetStars(3).
-				if((SoomlaLevelUp.GetLevel(GameConfig.GetLevelID(state,i) ) as World).Missions[j].IsCompleted())
+				if(SoomlaLevelUp.GetLevel(GameConfig.GetLevelID(state,i) ).Missions[j].IsCompleted())
 				{
 					levels[i].SetStars(j+1);
 					// MapsController resets this counter on each map load, so each completed
@@ -92,7 +92,7 @@ public class WorldConfig : MonoBehaviour {
 		// Texas level 0 has no gate, so only other states force open their first level's world
 		// gate.
 		if (!"texas".Equals (state)) {
-			((World)SoomlaLevelUp.GetLevel (state + "_level0")).Gate.ForceOpen (true);
+			SoomlaLevelUp.GetLevel (state + "_level0").Gate.ForceOpen (true);
 			levels [0].UnLockLevel (true);
 		}
 		// Starts at 1 because level 0 uses the state world gate, not a per-level gate.
