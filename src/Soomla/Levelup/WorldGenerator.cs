@@ -11,7 +11,7 @@ namespace Soomla.Levelup {
 		/// Generates the custom world.
 		/// </summary>
 		/// <returns>The custom world.</returns>
-		public static World GenerateCustomWorld(int levels=9) {
+		public static World GenerateCustomWorld(int levels=GameConfig.NUMBER_LEVEL_IN_WORLD) {
 			//Create a new world 
 			World mainW = new World("main_world");
 			//foreach all state
